@@ -1,0 +1,163 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Windows.Forms;
+
+namespace BravoTec
+{
+    class DB_Access
+    {
+        static int port = 9999 ;
+        static string hname = "auth.gameserver.example"; 
+        
+        private DataTable SendRequest(string query) 
+        { 
+            DataTable dt = new DataTable(); 
+            query += "<EOF>"; 
+            SynchronousClient SynConnect = new SynchronousClient(); 
+            byte[] Datatable = SynConnect.Send(query); 
+             
+            dt = AsynchronousClient.BytestoDataset(Datatable); 
+            return dt; 
+        } 
+        
+        public void changeDXT_Human() 
+        {
+            DataSet ds = new DataSet(); 
+            DataTable dataTable = new DataTable(); 
+  
+            dataTable = SendRequest("SELECT TOP 5 * FROM titan.dbo.KNIGHTS WHERE Nation = 2 ORDER BY Points DESC");
+
+            ds.Tables.Add(dataTable); 
+             
+             
+            for (int i = 0; i < 5 && i < ds.Tables[0].Rows.Count; i++) 
+            { 
+                string ranking = ds.Tables[0].Rows[i]["Ranking"].ToString(); 
+                string sMarkVersion = ds.Tables[0].Rows[i]["sMarkVersion"].ToString(); 
+                string file_ranking = "symbol_us/s_1_" + ds.Tables[0].Rows[i]["IDNum"].ToString() + "_" + ranking + ".dxt"; 
+                string file_version = "symbol_us/s_1_" + ds.Tables[0].Rows[i]["IDNum"].ToString() + "_" + sMarkVersion + ".dxt"; 
+                string file_path = ""; 
+                switch (i) 
+                { 
+                    case 0: 
+                        file_path = "Misc/Flag/bat_e_flag_155_karss_03.dxt"; 
+                    break; 
+     
+                    case 1: 
+                        file_path = "Misc/Flag/bat_e_flag_155_karss_04.dxt"; 
+                    break; 
+     
+                    case 2: 
+                        file_path = "Misc/Flag/bat_e_flag_155_karss_10.dxt"; 
+                    break; 
+     
+                    case 3: 
+                        file_path = "Misc/Flag/bat_e_flag_155_karss_09.dxt"; 
+                    break; 
+     
+                    case 4: 
+                        file_path = "Misc/Flag/bat_e_flag_155_karss_08.dxt"; 
+                    break; 
+                } 
+                if (File.Exists(file_ranking))  
+                {  
+                    File.Delete(file_path); 
+                    File.Copy(file_ranking, file_path);  
+                }  
+                else if (File.Exists(file_version))
+                {  
+                    File.Delete(file_path); 
+                    File.Copy(file_version, file_path);  
+                }  
+                else 
+                {  
+                    file_ranking = "Misc/Flag/bat_e_flag_128_elmo_13.dxt";  
+                    File.Delete(file_path);  
+                    File.Copy(file_ranking, file_path);  
+                }  
+            } 
+        } 
+          
+        public void changeDXT_Karus() 
+        { 
+            DataSet ds = new DataSet(); 
+            DataTable dataTable = new DataTable(); 
+             
+             
+            dataTable = SendRequest("SELECT TOP 5 * FROM titan.dbo.KNIGHTS WHERE Nation = 1 ORDER BY Points DESC");
+             
+            ds.Tables.Add(dataTable); 
+             
+            for (int i = 0; i < 5 && i < ds.Tables[0].Rows.Count; i++) 
+            { 
+                string ranking = ds.Tables[0].Rows[i]["Ranking"].ToString(); 
+                string sMarkVersion = ds.Tables[0].Rows[i]["sMarkVersion"].ToString(); 
+                string file_ranking = "symbol_us/s_1_"+ds.Tables[0].Rows[i]["IDNum"].ToString()+"_"+ranking+".dxt"; 
+			    string file_version = "symbol_us/s_1_"+ds.Tables[0].Rows[i]["IDNum"].ToString()+"_"+sMarkVersion+".dxt"; 
+                string file_path = ""; 
+                switch (i) 
+			    { 
+                    case 0: 
+                        file_path = "Misc/Flag/bat_e_flag_111_karss_01.dxt"; 
+                    break; 
+
+                    case 1: 
+                        file_path = "Misc/Flag/bat_e_flag_111_karss_02.dxt"; 
+                    break; 
+
+                    case 2: 
+                        file_path = "Misc/Flag/bat_e_flag_111_karss_05.dxt"; 
+                    break; 
+ 
+                    case 3: 
+                        file_path = "Misc/Flag/bat_e_flag_111_karss_06.dxt"; 
+                    break; 
+     
+                    case 4: 
+                        file_path = "Misc/Flag/bat_e_flag_111_karss_07.dxt"; 
+                    break; 
+                }           
+                if (File.Exists(file_ranking)) 
+                { 
+                    File.Delete(file_path);
+                    File.Copy(file_ranking, file_path); 
+                } 
+                else if (File.Exists(file_version)) 
+                { 
+                    File.Delete(file_path); 
+                    File.Copy(file_version, file_path); 
+                } 
+                else 
+                { 
+                    file_ranking = "Misc/Flag/bat_e_flag_128_karus_12.dxt"; 
+                    File.Delete(file_path); 
+                    File.Copy(file_ranking, file_path); 
+                } 
+            } 
+        }
+
+        public static void sendMessage(String message)
+        { 
+            Clientcls Client = new Clientcls(hname, port);
+
+            if (Client == null)
+            {
+                throw new InvalidOperationException("Connection was unsuccessfull for host name: " + hname);
+            }
+     
+            try 
+            { 
+                Client.sendMessage(message);
+
+				Client.closeConnection();
+            } 
+            catch (Exception e) 
+            { 
+                Client.closeConnection();
+                Console.WriteLine(e.Message.ToString()); 
+            } 
+        }
+    }
+}
