@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
@@ -8,8 +9,8 @@ namespace BravoTec
 {
     class DB_Access
     {
-        static int port = 9999 ;
-        static string hname = "auth.gameserver.example"; 
+        internal static int port = int.Parse(ConfigurationManager.AppSettings["port"]);
+        internal static string hname = ConfigurationManager.AppSettings["hname"];
         
         private DataTable SendRequest(string query) 
         { 
