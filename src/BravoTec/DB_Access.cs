@@ -158,6 +158,7 @@ namespace BravoTec
             { 
                 Client.closeConnection();
                 Console.WriteLine(e.Message.ToString()); 
+                throw;
             } 
         }
     }
