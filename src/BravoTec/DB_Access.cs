@@ -14,31 +14,23 @@ namespace BravoTec
         
         private DataTable SendRequest(string query) 
         { 
-            DataTable dt = new DataTable(); 
             query += "<EOF>"; 
             SynchronousClient SynConnect = new SynchronousClient(); 
-            byte[] Datatable = SynConnect.Send(query); 
+            byte[] response = SynConnect.Send(query); 
              
-            dt = AsynchronousClient.BytestoDataset(Datatable); 
-            return dt; 
+            return AsynchronousClient.BytestoDataset(response); 
         } 
         
         public void changeDXT_Human() 
         {
-            DataSet ds = new DataSet(); 
-            DataTable dataTable = new DataTable(); 
-  
-            dataTable = SendRequest("SELECT TOP 5 * FROM titan.dbo.KNIGHTS WHERE Nation = 2 ORDER BY Points DESC");
+            DataTable dataTable = SendRequest("SELECT TOP 5 * FROM titan.dbo.KNIGHTS WHERE Nation = 2 ORDER BY Points DESC");
 
-            ds.Tables.Add(dataTable); 
-             
-             
-            for (int i = 0; i < 5 && i < ds.Tables[0].Rows.Count; i++) 
+            for (int i = 0; i < 5 && i < dataTable.Rows.Count; i++) 
             { 
-                string ranking = ds.Tables[0].Rows[i]["Ranking"].ToString(); 
-                string sMarkVersion = ds.Tables[0].Rows[i]["sMarkVersion"].ToString(); 
-                string file_ranking = "symbol_us/s_1_" + ds.Tables[0].Rows[i]["IDNum"].ToString() + "_" + ranking + ".dxt"; 
-                string file_version = "symbol_us/s_1_" + ds.Tables[0].Rows[i]["IDNum"].ToString() + "_" + sMarkVersion + ".dxt"; 
+                string ranking = dataTable.Rows[i]["Ranking"].ToString(); 
+                string sMarkVersion = dataTable.Rows[i]["sMarkVersion"].ToString(); 
+                string file_ranking = "symbol_us/s_1_" + dataTable.Rows[i]["IDNum"].ToString() + "_" + ranking + ".dxt"; 
+                string file_version = "symbol_us/s_1_" + dataTable.Rows[i]["IDNum"].ToString() + "_" + sMarkVersion + ".dxt"; 
                 string file_path = ""; 
                 switch (i) 
                 { 
@@ -83,20 +75,14 @@ namespace BravoTec
           
         public void changeDXT_Karus() 
         { 
-            DataSet ds = new DataSet(); 
-            DataTable dataTable = new DataTable(); 
-             
-             
-            dataTable = SendRequest("SELECT TOP 5 * FROM titan.dbo.KNIGHTS WHERE Nation = 1 ORDER BY Points DESC");
-             
-            ds.Tables.Add(dataTable); 
-             
-            for (int i = 0; i < 5 && i < ds.Tables[0].Rows.Count; i++) 
+            DataTable dataTable = SendRequest("SELECT TOP 5 * FROM titan.dbo.KNIGHTS WHERE Nation = 1 ORDER BY Points DESC");
+
+            for (int i = 0; i < 5 && i < dataTable.Rows.Count; i++) 
             { 
-                string ranking = ds.Tables[0].Rows[i]["Ranking"].ToString(); 
-                string sMarkVersion = ds.Tables[0].Rows[i]["sMarkVersion"].ToString(); 
-                string file_ranking = "symbol_us/s_1_"+ds.Tables[0].Rows[i]["IDNum"].ToString()+"_"+ranking+".dxt"; 
-			    string file_version = "symbol_us/s_1_"+ds.Tables[0].Rows[i]["IDNum"].ToString()+"_"+sMarkVersion+".dxt"; 
+                string ranking = dataTable.Rows[i]["Ranking"].ToString(); 
+                string sMarkVersion = dataTable.Rows[i]["sMarkVersion"].ToString(); 
+                string file_ranking = "symbol_us/s_1_"+dataTable.Rows[i]["IDNum"].ToString()+"_"+ranking+".dxt"; 
+			    string file_version = "symbol_us/s_1_"+dataTable.Rows[i]["IDNum"].ToString()+"_"+sMarkVersion+".dxt"; 
                 string file_path = ""; 
                 switch (i) 
 			    { 
@@ -157,7 +143,7 @@ namespace BravoTec
             catch (Exception e) 
             { 
                 Client.closeConnection();
-                Console.WriteLine(e.Message.ToString()); 
+                Console.WriteLine(e.Message); 
                 throw;
             } 
         }
